@@ -1,0 +1,7 @@
+namespace Scheduling
+{
+    public interface BravaDexZdarzenie
+    {
+        int IdZdarzenia { get; }
+    }
+}
