@@ -125,13 +125,13 @@ namespace ePracownikImporter.Views
                     if (fi.Name.StartsWith("wzorzec_dnia"))
                     {
                         var hrHelper = new HrDataHelper(application, adodbConnection);
-                        hrHelper.WczytajWzorzecokresowy(fi.FullName, path);
+                        hrHelper.WczytajWzorzecDnia(fi.FullName, path);
                         this.importLogGridControl.DataSource = dbHelper.GetImportLogs();
                     }
                     if (fi.Name.StartsWith("wzorzec_okresowy"))
                     {
                         var hrHelper = new HrDataHelper(application, adodbConnection);
-                        hrHelper.WczytajWzorzecDnia(fi.FullName, path);
+                        hrHelper.WczytajWzorzecokresowy(fi.FullName, path);
                         this.importLogGridControl.DataSource = dbHelper.GetImportLogs();
                     }
                     if (fi.Name.StartsWith("RCP_Godziny"))
