@@ -33,7 +33,7 @@ namespace Host
 
     public class HostApplication : Scheduling.Application
     {
-        public HostApplication(IBravaDexFirma firma)
+        public HostApplication(Firma firma)
         {
             WybranaFirma = firma;
         }
