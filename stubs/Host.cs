@@ -13,10 +13,7 @@ using Scheduling;
 
 namespace Sage.PL.Payroll.Managment.Windows.Windows
 {
-    public class ControlContext
-    {
-        public Scheduling.Application application { get; set; }
-    }
+    using Host;
 
     /// <summary>
     /// The host's plug-in base class: the host sets Context, then calls Refresh.
@@ -29,7 +26,13 @@ namespace Sage.PL.Payroll.Managment.Windows.Windows
 
 namespace Host
 {
-    using Sage.PL.Payroll.Managment.Windows.Windows;
+    /// <summary>
+    /// What the host hands the control in OwnControl.Context.
+    /// </summary>
+    public class ControlContext
+    {
+        public Scheduling.Application application { get; set; }
+    }
 
     public class HostApplication : Scheduling.Application
     {

@@ -2,7 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ePracownikImporter.Views;
-using Sage.PL.Payroll.Managment.Windows.Windows;
+using Host;
 using Xunit;
 
 namespace ePracownikImporter.Tests
