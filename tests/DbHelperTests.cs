@@ -1,3 +1,6 @@
+using System;
+using System.Globalization;
+using ADODB;
 using ePracownikImporter.Data;
 using Xunit;
 
@@ -24,6 +27,24 @@ namespace ePracownikImporter.Tests
             Assert.Equal("", db.GetEmployeeSurname("G-0"));
             Assert.Equal("", db.GetEventByGuid("E-0", out var employeeId, out var eventId));
             Assert.Equal((-1, -1), (employeeId, eventId));
+        }
+
+        [Fact]
+        public void LogTimeIsReadAsADateInADayFirstCulture()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("pl-PL");
+            try
+            {
+                new DbHelper(Connection).SaveImportLog("Kowalski Jan", "Czas pracy", "2026-03-04", "Domyślny rodzaj pracy");
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            var command = new Command { ActiveConnection = Connection, CommandText = "SELECT date(data_utworzenia) AS d FROM KD.ePracownikImportLog" };
+            object param = Type.Missing;
+            Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), command.Execute(out param, ref param, -1).Fields["d"].Value);
         }
     }
 }

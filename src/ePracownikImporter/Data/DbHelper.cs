@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using ADODB;
 
@@ -82,10 +83,10 @@ namespace ePracownikImporter.Data
             ADODB.Command cmNew = new ADODB.Command();
             ADODB.Recordset rs = new Recordset();
 
-            // The timestamp is placed in the SQL text rather than passed as a parameter. SET
-            // DATEFORMAT ymd tells the server to read its parts as year, month, day.
-            var sqlNew = string.Format(@"SET DATEFORMAT ymd;INSERT INTO [KD].[ePracownikImportLog] (pracownik, typ_operacji, daty_zdarzenia, nazwa_zdarzenia, data_utworzenia) VALUES
-                (?,?,?,?,'{0}')", DateTime.Now);
+            // The timestamp is placed in the SQL text rather than passed as a parameter, written
+            // year first whatever the culture, as SET DATEFORMAT ymd tells the server to read it.
+            var sqlNew = string.Format(CultureInfo.InvariantCulture, @"SET DATEFORMAT ymd;INSERT INTO [KD].[ePracownikImportLog] (pracownik, typ_operacji, daty_zdarzenia, nazwa_zdarzenia, data_utworzenia) VALUES
+                (?,?,?,?,'{0:yyyy-MM-dd HH:mm:ss}')", DateTime.Now);
 
             cmNew.ActiveConnection = conn;
             cmNew.CommandText = sqlNew;
