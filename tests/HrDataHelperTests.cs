@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using ePracownikImporter.Data;
 using Host;
@@ -95,6 +96,20 @@ namespace ePracownikImporter.Tests
             Assert.Null(Day("2026-02-01").Wzorzec);
             AssertLog(Logs().Single(), "Kowalski Jan", "Wzorzec okresowy", "2026-02-02 - <Brak>", "Dzień roboczy 8 godz.");
             AssertMoved(file);
+        }
+
+        [Fact]
+        public void UnknownPatternIsLoggedAsNoneAndMoved()
+        {
+            var dayFile = Write("wzorzec_dnia_2.xml", "<w><kadryId>7</kadryId><data_od>2026-02-02</data_od><data_do/><nazwa_wzorca>Brak takiego</nazwa_wzorca></w>");
+            var periodFile = Write("wzorzec_okresowy_2.xml", File.ReadAllText(dayFile));
+            helper.WczytajWzorzecDnia(dayFile, ImportFolder);
+            helper.WczytajWzorzecokresowy(periodFile, ImportFolder);
+            Assert.Null(Day("2026-02-02").Wzorzec);
+            Assert.Equal(new[] { "Wzorzec dnia", "Wzorzec okresowy" }, Logs().Select(l => l.OperationType).OrderBy(t => t));
+            Assert.All(Logs(), l => AssertLog(l, "Kowalski Jan", l.OperationType, "2026-02-02 - <Brak>", "<Brak>"));
+            AssertMoved(dayFile);
+            AssertMoved(periodFile);
         }
 
         [Fact]

@@ -179,8 +179,7 @@ namespace ePracownikImporter.Data
             // Single quotes are doubled so a pattern name containing an apostrophe stays inside
             // the filter literal.
             oWzorcowCzasu.UstawWarunki("Nazwa = '" + wzorzec.Replace("'", "''") + "'");
-            // An unknown pattern name skips the initialisation, but the log line below still
-            // indexes the first pattern.
+            // An unknown pattern name skips the initialisation and is logged as "<Brak>".
             if (oWzorcowCzasu.LiczbaWzorcow > 0)
             {
                 // Priority one above the day's current priority lets the new pattern override the
@@ -194,7 +193,7 @@ namespace ePracownikImporter.Data
             }
 
             var operationDate = dataOd + " - " + dataDo;
-            dbHelper.SaveImportLog($"{pracownik.Nazwisko} {pracownik.Imie1}", "Wzorzec okresowy", operationDate, oWzorcowCzasu[0].Nazwa);
+            dbHelper.SaveImportLog($"{pracownik.Nazwisko} {pracownik.Imie1}", "Wzorzec okresowy", operationDate, oWzorcowCzasu.LiczbaWzorcow > 0 ? oWzorcowCzasu[0].Nazwa : "<Brak>");
 
             // Move file to export location
             File.Move(filePath, exportPath + @"backup\" + Path.GetFileName(filePath));
@@ -244,7 +243,7 @@ namespace ePracownikImporter.Data
             }
 
             string operationDate = dataOd + " - " + dataDo;
-            dbHelper.SaveImportLog($"{pracownik.Nazwisko} {pracownik.Imie1}", "Wzorzec dnia", operationDate, oWzorcowCzasu[0].Nazwa);
+            dbHelper.SaveImportLog($"{pracownik.Nazwisko} {pracownik.Imie1}", "Wzorzec dnia", operationDate, oWzorcowCzasu.LiczbaWzorcow > 0 ? oWzorcowCzasu[0].Nazwa : "<Brak>");
 
             //Move file to export location
             File.Move(filePath, exportPath + @"backup\" + Path.GetFileName(filePath));
