@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using ADODB;
 using ePracownikImporter.Data;
 using Xunit;
 
@@ -42,9 +41,7 @@ namespace ePracownikImporter.Tests
             {
                 CultureInfo.CurrentCulture = culture;
             }
-            var command = new Command { ActiveConnection = Connection, CommandText = "SELECT date(data_utworzenia) AS d FROM KD.ePracownikImportLog" };
-            object param = Type.Missing;
-            Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), command.Execute(out param, ref param, -1).Fields["d"].Value);
+            Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), Sql("SELECT date(data_utworzenia) AS d FROM KD.ePracownikImportLog").Fields["d"].Value);
         }
     }
 }

@@ -31,7 +31,7 @@ namespace ePracownikImporter.Tests
             Connection = ImportControl.GetAdodbConnection(App);
         }
 
-        protected void Sql(string sql, params object[] values)
+        protected Recordset Sql(string sql, params object[] values)
         {
             var command = new Command { ActiveConnection = Connection, CommandText = sql };
             foreach (var value in values)
@@ -39,7 +39,7 @@ namespace ePracownikImporter.Tests
                 command.Parameters.Append(command.CreateParameter("", DataTypeEnum.adVarWChar, ParameterDirectionEnum.adParamInput, 1, value));
             }
             object param = Type.Missing;
-            command.Execute(out param, ref param, -1);
+            return command.Execute(out param, ref param, -1);
         }
 
         protected string Write(string name, string xml)
