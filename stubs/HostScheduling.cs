@@ -158,7 +158,7 @@ namespace Host
         {
             for (var data = dataOd.Date; data <= dataDo.Date; data = data.AddDays(1))
             {
-                this[data].UsatwWzorzecDznia(wzorzec, priorytet);
+                this[data].UstawWzorzecDnia(wzorzec, priorytet);
             }
         }
     }
@@ -194,7 +194,7 @@ namespace Host
 
         public BravaDexHarmonogramPracy HarmonogramPracy => new HarmonogramPracy(this);
 
-        public void UsatwWzorzecDznia(BravaDexWzorzecCzasu wzorzec, int priorytet)
+        public void UstawWzorzecDnia(BravaDexWzorzecCzasu wzorzec, int priorytet)
         {
             Wzorzec = wzorzec;
             PriorytetInicjalizacji = priorytet;

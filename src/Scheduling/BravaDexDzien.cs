@@ -8,6 +8,6 @@ namespace Scheduling
 
         int PriorytetInicjalizacji { get; }
 
-        void UsatwWzorzecDznia(BravaDexWzorzecCzasu wzorzec, int priorytet);
+        void UstawWzorzecDnia(BravaDexWzorzecCzasu wzorzec, int priorytet);
     }
 }

@@ -115,7 +115,7 @@ namespace ePracownikImporter.Data
                 BravaDexWzorceCzasu oWzorcowCzasu2;
                 oWzorcowCzasu2 = application.WybranaFirma.WzorceCzasu;
                 oWzorcowCzasu2.UstawWarunki("Nazwa = 'Dzień roboczy 8 godz.'");
-                dzien.UsatwWzorzecDznia(oWzorcowCzasu2[0], dzien.PriorytetInicjalizacji + 1);
+                dzien.UstawWzorzecDnia(oWzorcowCzasu2[0], dzien.PriorytetInicjalizacji + 1);
                 harmonogram.ZapiszZmiany();
                 dzien = pracownik.Kalendarz[Convert.ToDateTime(data)];
                 harmonogram = dzien.HarmonogramPracy;
@@ -287,7 +287,7 @@ namespace ePracownikImporter.Data
                     BravaDexWzorceCzasu oWzorcowCzasu2;
                     oWzorcowCzasu2 = application.WybranaFirma.WzorceCzasu;
                     oWzorcowCzasu2.UstawWarunki("Nazwa = 'Dzień roboczy 8 godz.'");
-                    dzien.UsatwWzorzecDznia(oWzorcowCzasu2[0], dzien.PriorytetInicjalizacji + 1);
+                    dzien.UstawWzorzecDnia(oWzorcowCzasu2[0], dzien.PriorytetInicjalizacji + 1);
                     harmonogram.ZapiszZmiany();
                     dzien = pracownik.Kalendarz[Convert.ToDateTime(data)];
                     harmonogram = dzien.HarmonogramPracy;
