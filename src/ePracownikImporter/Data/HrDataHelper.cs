@@ -112,10 +112,10 @@ namespace ePracownikImporter.Data
             // objects would not reflect the new pattern.
             if (!Convert.ToBoolean(dzien.JestRoboczy))
             {
-                BravaDexWzorceCzasu oWzorcowCzasu2;
-                oWzorcowCzasu2 = application.WybranaFirma.WzorceCzasu;
-                oWzorcowCzasu2.UstawWarunki("Nazwa = 'Dzień roboczy 8 godz.'");
-                dzien.UstawWzorzecDnia(oWzorcowCzasu2[0], dzien.PriorytetInicjalizacji + 1);
+                BravaDexWzorceCzasu oWzorcowCzasu;
+                oWzorcowCzasu = application.WybranaFirma.WzorceCzasu;
+                oWzorcowCzasu.UstawWarunki("Nazwa = 'Dzień roboczy 8 godz.'");
+                dzien.UstawWzorzecDnia(oWzorcowCzasu[0], dzien.PriorytetInicjalizacji + 1);
                 harmonogram.ZapiszZmiany();
                 dzien = pracownik.Kalendarz[Convert.ToDateTime(data)];
                 harmonogram = dzien.HarmonogramPracy;
@@ -260,11 +260,11 @@ namespace ePracownikImporter.Data
             string godzina_od, godzina_do;
             doc.load(filePath);
             IXMLDOMNodeList Kalendarze = doc.selectNodes("//Kalendarz");
-            int Selements = Kalendarze.length;
+            int liczbaKalendarzy = Kalendarze.length;
 
             Scheduling.BravaDexPracownicy pracownicy = application.WybranaFirma.Pracownicy;
             int index = 0;
-            while (index < Selements)
+            while (index < liczbaKalendarzy)
             {
                 IXMLDOMNode oKadryId = doc.selectNodes("//idPracownika")[index];
                 string kadryId = oKadryId.text;
@@ -284,10 +284,10 @@ namespace ePracownikImporter.Data
                 Scheduling.BravaDexHarmonogramPracy harmonogram = dzien.HarmonogramPracy;
                 if (!Convert.ToBoolean(dzien.JestRoboczy))
                 {
-                    BravaDexWzorceCzasu oWzorcowCzasu2;
-                    oWzorcowCzasu2 = application.WybranaFirma.WzorceCzasu;
-                    oWzorcowCzasu2.UstawWarunki("Nazwa = 'Dzień roboczy 8 godz.'");
-                    dzien.UstawWzorzecDnia(oWzorcowCzasu2[0], dzien.PriorytetInicjalizacji + 1);
+                    BravaDexWzorceCzasu oWzorcowCzasu;
+                    oWzorcowCzasu = application.WybranaFirma.WzorceCzasu;
+                    oWzorcowCzasu.UstawWarunki("Nazwa = 'Dzień roboczy 8 godz.'");
+                    dzien.UstawWzorzecDnia(oWzorcowCzasu[0], dzien.PriorytetInicjalizacji + 1);
                     harmonogram.ZapiszZmiany();
                     dzien = pracownik.Kalendarz[Convert.ToDateTime(data)];
                     harmonogram = dzien.HarmonogramPracy;
