@@ -110,7 +110,7 @@ namespace ePracownikImporter.Data
             // A non-working day is first given the named 8-hour pattern at a higher initialisation
             // priority and saved. The day and its schedule are then read again, because the old
             // objects would not reflect the new pattern.
-            if (!Convert.ToBoolean(dzien.JestRoboczy))
+            if (!dzien.JestRoboczy)
             {
                 BravaDexWzorceCzasu oWzorcowCzasu;
                 oWzorcowCzasu = application.WybranaFirma.WzorceCzasu;
@@ -173,7 +173,6 @@ namespace ePracownikImporter.Data
             pracownicy.UstawWarunki("IdPracownika=" + int.Parse(kadryId, CultureInfo.InvariantCulture));
             BravaDexPracownik pracownik = (BravaDexPracownik)pracownicy[0];
             Scheduling.BravaDexDzien dzien = pracownik.Kalendarz[Convert.ToDateTime(dataOd)];
-            Scheduling.BravaDexHarmonogramPracy harmonogram = dzien.HarmonogramPracy;
             Scheduling.BravaDexWzorceCzasu oWzorcowCzasu;
             oWzorcowCzasu = application.WybranaFirma.WzorceCzasu;
             // Single quotes are doubled so a pattern name containing an apostrophe stays inside
@@ -229,7 +228,6 @@ namespace ePracownikImporter.Data
             pracownicy.UstawWarunki("IdPracownika=" + int.Parse(kadryId, CultureInfo.InvariantCulture));
             BravaDexPracownik pracownik = (BravaDexPracownik)pracownicy[0];
             Scheduling.BravaDexDzien dzien = pracownik.Kalendarz[Convert.ToDateTime(dataOd)];
-            Scheduling.BravaDexHarmonogramPracy harmonogram = dzien.HarmonogramPracy;
             Scheduling.BravaDexWzorceCzasu oWzorcowCzasu;
             oWzorcowCzasu = application.WybranaFirma.WzorceCzasu;
             oWzorcowCzasu.UstawWarunki("Nazwa = '" + wzorzec.Replace("'", "''") + "'");
@@ -282,7 +280,7 @@ namespace ePracownikImporter.Data
                 BravaDexPracownik pracownik = (BravaDexPracownik)pracownicy[0];
                 Scheduling.BravaDexDzien dzien = pracownik.Kalendarz[Convert.ToDateTime(data)];
                 Scheduling.BravaDexHarmonogramPracy harmonogram = dzien.HarmonogramPracy;
-                if (!Convert.ToBoolean(dzien.JestRoboczy))
+                if (!dzien.JestRoboczy)
                 {
                     BravaDexWzorceCzasu oWzorcowCzasu;
                     oWzorcowCzasu = application.WybranaFirma.WzorceCzasu;
@@ -343,8 +341,7 @@ namespace ePracownikImporter.Data
                     pracownicy.UstawWarunki("IdPracownika=" + employeeId);
                     BravaDexPracownik pracownik = (BravaDexPracownik)pracownicy[0];
                     Scheduling.BravaDexZdarzenia zdarzenia = pracownik.Zdarzenia;
-                    string myVal = "IdZdarzenia=" + eventId;
-                    zdarzenia.UstawWarunki(myVal);
+                    zdarzenia.UstawWarunki("IdZdarzenia=" + eventId);
                     // A very wide period is set so the event is found whatever its dates.
                     zdarzenia.UstawOkres(Convert.ToDateTime("1800-01-01"), Convert.ToDateTime("2199-12-31"));
                     for (int i = 0; i < zdarzenia.LiczbaZdarzen; i++)
@@ -353,8 +350,7 @@ namespace ePracownikImporter.Data
                         // is deleted and logged with that event's own begin and end.
                         if (zdarzenia[i].IdZdarzenia == eventId)
                         {
-                            object index = i;
-                            zdarzenia.UsunZdarzenie(index);
+                            zdarzenia.UsunZdarzenie(i);
 
                             IXMLDOMNode oDictionary = doc.selectNodes("//dictionary//calendar")[0];
                             string employeeFullName = dbHelper.GetEmployeeSurname(oDictionary.text);

@@ -57,7 +57,7 @@ namespace ePracownikImporter.Views
                 object missing = Type.Missing;
                 // The connection belongs to the company currently selected in the application and
                 // is opened read-write.
-                object connection = ((IBravaDexFirma)application.WybranaFirma).GetADOConnection(ADODB.ConnectModeEnum.adModeReadWrite, missing);
+                object connection = application.WybranaFirma.GetADOConnection(ADODB.ConnectModeEnum.adModeReadWrite, missing);
 
                 var adoConnection = (Connection)connection;
                 // Client-side cursors and serializable isolation apply to every command the
