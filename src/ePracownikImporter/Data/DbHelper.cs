@@ -31,7 +31,7 @@ namespace ePracownikImporter.Data
         public string GetImportPath(string elementKadrowy)
         {
             ADODB.Command cmNew = new ADODB.Command();
-            ADODB.Recordset rs = new Recordset();
+            ADODB.Recordset rs;
 
             string path = "";
 
@@ -56,7 +56,7 @@ namespace ePracownikImporter.Data
         public string GetEmployeeSurname(string personGuid)
         {
             ADODB.Command cmNew = new ADODB.Command();
-            ADODB.Recordset rs = new Recordset();
+            ADODB.Recordset rs;
 
             string surname = "";
 
@@ -81,8 +81,6 @@ namespace ePracownikImporter.Data
         public void SaveImportLog(string pracownik, string typOperacji, string datyZdarzenia, string nazwaZdarzenia)
         {
             ADODB.Command cmNew = new ADODB.Command();
-            ADODB.Recordset rs = new Recordset();
-
             // The timestamp is placed in the SQL text rather than passed as a parameter, written
             // year first whatever the culture, as SET DATEFORMAT ymd tells the server to read it.
             var sqlNew = string.Format(CultureInfo.InvariantCulture, @"SET DATEFORMAT ymd;INSERT INTO [KD].[ePracownikImportLog] (pracownik, typ_operacji, daty_zdarzenia, nazwa_zdarzenia, data_utworzenia) VALUES
@@ -101,7 +99,7 @@ namespace ePracownikImporter.Data
         public List<ImportLog> GetImportLogs()
         {
             ADODB.Command cmNew = new ADODB.Command();
-            ADODB.Recordset rs = new Recordset();
+            ADODB.Recordset rs;
 
             var list = new List<ImportLog>();
 
@@ -131,7 +129,7 @@ namespace ePracownikImporter.Data
         public string GetEventByGuid(string guid, out int employeeId, out int eventId)
         {
             ADODB.Command cmNew = new ADODB.Command();
-            ADODB.Recordset rs = new Recordset();
+            ADODB.Recordset rs;
 
             // Both ids stay -1 when no event has this guid, so callers can detect that case.
             employeeId = -1;
