@@ -23,7 +23,7 @@ namespace ePracownikImporter.Tests
         public void UnknownGuidsGiveNoEmployeeAndNoEvent()
         {
             var db = new DbHelper(Connection);
-            Assert.Equal("", db.GetEmployeeSurname("G-0"));
+            Assert.Equal("", db.GetEmployeeFullName("G-0"));
             Assert.Equal("", db.GetEventByGuid("E-0", out var employeeId, out var eventId));
             Assert.Equal((-1, -1), (employeeId, eventId));
         }

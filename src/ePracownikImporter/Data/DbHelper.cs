@@ -53,12 +53,12 @@ namespace ePracownikImporter.Data
             return path;
         }
 
-        public string GetEmployeeSurname(string personGuid)
+        public string GetEmployeeFullName(string personGuid)
         {
             ADODB.Command cmNew = new ADODB.Command();
             ADODB.Recordset rs;
 
-            string surname = "";
+            string fullName = "";
 
             var sqlNew = @"SELECT nazwisko, imie1 FROM [KD].[VV_PRACOWNICY] WHERE Guid = ?";
 
@@ -72,10 +72,10 @@ namespace ePracownikImporter.Data
             {
                 // Builds surname, a space, then first name. Returns an empty string when no
                 // employee has this Guid.
-                surname = rs.Fields["nazwisko"].Value.ToString() + " " + rs.Fields["imie1"].Value.ToString();
+                fullName = rs.Fields["nazwisko"].Value.ToString() + " " + rs.Fields["imie1"].Value.ToString();
             }
             rs.Close();
-            return surname;
+            return fullName;
         }
 
         public void SaveImportLog(string pracownik, string typOperacji, string datyZdarzenia, string nazwaZdarzenia)

@@ -37,10 +37,10 @@ namespace ePracownikImporter.Data
             application.WybranaFirma.ImportDanychKadrowychZPliku(filePath, true);
 
             // The first calendar node under dictionary holds the value used to look up the
-            // employee's surname for the log row.
+            // employee's full name for the log row.
             IXMLDOMNode oDictionary = doc.selectNodes("//dictionary//calendar")[0];
 
-            string employeeFullName = dbHelper.GetEmployeeSurname(oDictionary.text);
+            string employeeFullName = dbHelper.GetEmployeeFullName(oDictionary.text);
 
             
 
@@ -64,7 +64,7 @@ namespace ePracownikImporter.Data
 
             application.WybranaFirma.ImportZdarzenZPliku(filePath);
             IXMLDOMNode oDictionary = doc.selectNodes("//dictionary//calendar")[0];
-            string employeeFullName = dbHelper.GetEmployeeSurname(oDictionary.text);
+            string employeeFullName = dbHelper.GetEmployeeFullName(oDictionary.text);
             oDictionary = doc.selectNodes("//dictionary//event")[0];
             string eventName = oDictionary.text;
             oDictionary = doc.selectNodes("//data//event")[0];
@@ -353,7 +353,7 @@ namespace ePracownikImporter.Data
                             zdarzenia.UsunZdarzenie(i);
 
                             IXMLDOMNode oDictionary = doc.selectNodes("//dictionary//calendar")[0];
-                            string employeeFullName = dbHelper.GetEmployeeSurname(oDictionary.text);
+                            string employeeFullName = dbHelper.GetEmployeeFullName(oDictionary.text);
                             oDictionary = doc.selectNodes("//dictionary//event")[0];
                             string eventName = oDictionary.text;
                             string eventBegin = item.attributes.getNamedItem("begin").text.Substring(0, 10);
