@@ -179,11 +179,13 @@ namespace ePracownikImporter.Data
             // the filter literal.
             oWzorcowCzasu.UstawWarunki("Nazwa = '" + wzorzec.Replace("'", "''") + "'");
             // An unknown pattern name skips the initialisation and is logged as "<Brak>".
+            string nazwaWzorca = "<Brak>";
             if (oWzorcowCzasu.LiczbaWzorcow > 0)
             {
                 // Priority one above the day's current priority lets the new pattern override the
                 // existing one. Monday is passed as the BravaDexDzienTygodnia starting day.
                 pracownik.Kalendarz.InicjalizacjaKalendarza(Convert.ToDateTime(dataOd), Convert.ToDateTime(dataDo), oWzorcowCzasu[0], Scheduling.BravaDexDzienTygodnia.BravaDexPoniedzialek, dzien.PriorytetInicjalizacji + 1);
+                nazwaWzorca = oWzorcowCzasu[0].Nazwa;
             }
             // The log shows "<Brak>" instead of the placeholder date for an open-ended range.
             if (dataDo == "2100-12-31")
@@ -192,7 +194,7 @@ namespace ePracownikImporter.Data
             }
 
             var operationDate = dataOd + " - " + dataDo;
-            dbHelper.SaveImportLog($"{pracownik.Nazwisko} {pracownik.Imie1}", "Wzorzec okresowy", operationDate, oWzorcowCzasu.LiczbaWzorcow > 0 ? oWzorcowCzasu[0].Nazwa : "<Brak>");
+            dbHelper.SaveImportLog($"{pracownik.Nazwisko} {pracownik.Imie1}", "Wzorzec okresowy", operationDate, nazwaWzorca);
 
             // Move file to export location
             File.Move(filePath, exportPath + @"backup\" + Path.GetFileName(filePath));
@@ -231,9 +233,11 @@ namespace ePracownikImporter.Data
             Scheduling.BravaDexWzorceCzasu oWzorcowCzasu;
             oWzorcowCzasu = application.WybranaFirma.WzorceCzasu;
             oWzorcowCzasu.UstawWarunki("Nazwa = '" + wzorzec.Replace("'", "''") + "'");
+            string nazwaWzorca = "<Brak>";
             if (oWzorcowCzasu.LiczbaWzorcow > 0)
             {
                 pracownik.Kalendarz.InicjalizacjaKalendarza(Convert.ToDateTime(dataOd), Convert.ToDateTime(dataDo), oWzorcowCzasu[0], Scheduling.BravaDexDzienTygodnia.BravaDexPoniedzialek, dzien.PriorytetInicjalizacji + 1);
+                nazwaWzorca = oWzorcowCzasu[0].Nazwa;
             }
             if (dataDo == "2100-12-31")
             {
@@ -241,7 +245,7 @@ namespace ePracownikImporter.Data
             }
 
             string operationDate = dataOd + " - " + dataDo;
-            dbHelper.SaveImportLog($"{pracownik.Nazwisko} {pracownik.Imie1}", "Wzorzec dnia", operationDate, oWzorcowCzasu.LiczbaWzorcow > 0 ? oWzorcowCzasu[0].Nazwa : "<Brak>");
+            dbHelper.SaveImportLog($"{pracownik.Nazwisko} {pracownik.Imie1}", "Wzorzec dnia", operationDate, nazwaWzorca);
 
             //Move file to export location
             File.Move(filePath, exportPath + @"backup\" + Path.GetFileName(filePath));
